@@ -5,7 +5,6 @@ using PdfSharpCore.Pdf;
 
 namespace SELTANIA.RReport
 {
-	// The report engine: texts on one A4 page, x and y in points from the top left.
 	public class Report
 	{
 		private XmlDocument m_template = new XmlDocument();

@@ -5,6 +5,7 @@ using Xunit;
 
 public class ReportWebControlTests
 {
+	private const string m_report = "<report><text x=\"40\" y=\"70.5\">A &amp; B</text></report>";
 	private static string m_pdf = Path.GetTempFileName();
 
 	private static string render(string template, string format)
@@ -19,13 +20,13 @@ public class ReportWebControlTests
 	[Fact]
 	public void HtmlPlacesEachTextOnThePage()
 	{
-		Assert.Equal("<div style=\"position:relative;height:842px\"><div style=\"position:absolute;left:40px;top:70.5px\">A &amp; B</div></div>", render("<report><text x=\"40\" y=\"70.5\">A &amp; B</text></report>", "HTML"));
+		Assert.Equal("<div style=\"position:relative;height:842px\"><div style=\"position:absolute;left:40px;top:70.5px\">A &amp; B</div></div>", render(m_report, "HTML"));
 	}
 
 	[Fact]
 	public void PdfIsWrittenAndLinked()
 	{
-		Assert.Equal("<a href=\"" + m_pdf + "\">" + m_pdf + " </a>", render("<report><text x=\"40\" y=\"70\">A</text></report>", "Pdf"));
+		Assert.Equal("<a href=\"" + m_pdf + "\">" + m_pdf + " </a>", render(m_report, "Pdf"));
 		Assert.StartsWith("%PDF", File.ReadAllText(m_pdf));
 	}
 
