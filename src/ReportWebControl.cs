@@ -38,8 +38,6 @@ namespace SELTANIA.RReport
 
         protected override void Render(HtmlTextWriter writer)
         {
-            string html;
-
             RReport.Report rep = new RReport.Report();
             // On a failed load nothing else runs; only the error text is written.
             if (rep.importReport(m_repFile) == false)
@@ -67,9 +65,7 @@ namespace SELTANIA.RReport
                 }
                 else
                 {
-                    html = rep.getHTML();
-
-                    writer.Write(html);
+                    writer.Write(rep.getHTML());
                 }
             }
         }
